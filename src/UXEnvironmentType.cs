@@ -1,0 +1,3 @@
+public enum UXEnvironmentType {
+	Christmas, Hanukkah, SeasonGreetings
+}
