@@ -22,6 +22,10 @@ void Start () {
 void Update () {
 }
 
+protected override string GetShareMessage(string _submessage){
+	return _submessage+"\nto learn more go to https://store.example/shop";
+}
+
 void AddAccessory(int tdz, Vector3 _hp){
 	GameObject addItem = (GameObject) Instantiate(droppables[droppableValue]);
 	addItem.transform.position = _hp;
