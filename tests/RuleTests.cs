@@ -1,25 +1,100 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class RuleTests
+public class RuleTests : SceneTest
 {
 	[Fact]
 	public void DropMarkerGrowsThenHidesOnNegativeIndex()
 	{
-		Engine.Reset();
-		ObjectInputer zone = new GameObject("zone").AddComponent<ObjectInputer>();
-		zone.transform.position = new Vector3(1, 2, 3);
-		RingBehavior ring = new GameObject("ring").AddComponent<RingBehavior>();
+		RingBehavior ring = scene.christmas.dropMarker.GetComponent<RingBehavior>();
+		ObjectInputer[] zones = scene.christmas.dropZones;
 		ring.HideDropMarker();
 		foreach (float expected in new[] { 0.2f, 0.6f, 1f })
 		{
-			ring.ScaleDropMarker(0, new[] { zone });
+			ring.ScaleDropMarker(0, zones);
 			Assert.Equal(expected, ring.transform.localScale.x, 4);
 		}
-		Assert.Equal(zone.transform.position, ring.transform.position);
-		ring.ScaleDropMarker(-1, new[] { zone });
+		Assert.Equal(zones[0].transform.position, ring.transform.position);
+		ring.ScaleDropMarker(-1, zones);
 		Assert.Equal(0, ring.transform.localScale.x);
+	}
+
+	[Fact]
+	public void ZoneHidesWhenTakenOrDisabledUnlessDoNotElarge()
+	{
+		ObjectInputer zone = scene.christmas.dropZones[0];
+		zone.isTaken = true;
+		Play("wait 1");
+		Assert.Equal(0, zone.transform.localScale.x);
+		zone.isTaken = false;
+		Play("wait 1");
+		Assert.Equal(0.015f, zone.transform.localScale.x);
+		zone.DisableSelection();
+		Play("wait 1");
+		Assert.Equal(0, zone.transform.localScale.x);
+		zone.doNotElarge = true;
+		zone.transform.localScale = new Vector3(2, 2, 2);
+		zone.isTaken = true;
+		Play("wait 1");
+		Assert.Equal(2, zone.transform.localScale.x);
+	}
+
+	[Fact]
+	public void ZoneReportsHoverOnlyForItsOwnCollider()
+	{
+		ObjectInputer[] zones = scene.christmas.dropZones;
+		Play("drag " + TreeZone0);
+		Assert.True(zones[0].isDropZone());
+		Assert.False(zones[2].isDropZone());
+		Play("drag " + Dreidel);
+		Assert.False(zones[0].isDropZone());
+	}
+
+	[Fact]
+	public void DeckDealsEachCardOnceAndStopsWhenEmpty()
+	{
+		Play("track PokerTarget");
+		// Thrown sideways, past the hat, so that the hat never fills.
+		for (int i = 0; i < 52; i++) Drag("150 150", "450 450");
+		List<int> dealt = Named("PlayingCard(Clone)").Select(o => o.GetComponent<PlayingCard>().GetCardIndex()).ToList();
+		Assert.Equal(51, dealt.Count);
+		Assert.Equal(51, dealt.Distinct().Count());
+		Assert.All(dealt, i => Assert.InRange(i, 0, 51));
+		Assert.Empty(scene.hat.cardsInHat);
+	}
+
+	[Fact]
+	public void HatKeepsACardOnceAndFiveAtMost()
+	{
+		Play("wait 1");
+		foreach (int index in new[] { 7, 7, 1, 2, 3, 4, 5 })
+		{
+			PlayingCard card = (PlayingCard)Object.Instantiate(scene.listener.playingCard);
+			card.SetFront(index);
+			card.transform.position = scene.hat.transform.position;
+			Play("wait 1");
+		}
+		Assert.Equal(new[] { "card-7", "card-1", "card-2", "card-3", "card-4" }, scene.hat.cardsInHat.Select(t => t.name));
+	}
+
+	[Fact]
+	public void HintSlidesInByTenAPassUntilUsedThenOut()
+	{
+		float HintY() { return GUI.drawn.Single(d => d.what == "Christmas-hint-0").rect.y; }
+		Play("track christmasImageTarget", "wait 1");
+		float first = HintY();
+		Play("wait 1");
+		Assert.Equal(first + 10, HintY());
+		Play("wait 40");
+		Assert.Equal(25, HintY());
+		Drag(LeftButton0, TreeZone0);
+		Play("wait 25");
+		float leaving = HintY();
+		Play("wait 1");
+		Assert.Equal(leaving - 10, HintY());
+		Play("wait 40");
+		Assert.False(Drawn("Christmas-hint-0"));
 	}
 }
