@@ -142,6 +142,7 @@ public class JobTests : SceneTest
 		Drag("200 150", "200 450");
 		Assert.Equal("card-" + Named("PlayingCard(Clone)").Single().GetComponent<PlayingCard>().GetCardIndex(), current);
 		CardArt art = Named("CardArt(Clone)").Single().GetComponent<CardArt>();
+		Assert.Same(art.transform, art.frontPlane.transform.parent);
 		Play("wait 150");
 		Assert.Equal(current, scene.hat.cardsInHat.Single().name);
 		Assert.Equal(current, art.frontPlane.GetComponent<MeshRenderer>().material.name);

@@ -97,4 +97,12 @@ public class RuleTests : SceneTest
 		Play("wait 40");
 		Assert.False(Drawn("Christmas-hint-0"));
 	}
+
+	[Fact]
+	public void ScriptReportsLinesThatAreNotCommandsAndGoesOn()
+	{
+		Play("jump 1 2", "track NoSuchTarget", "press here 1", "track PokerTarget");
+		Assert.Equal(3, output.ToString().Split("not a command: ").Length - 1);
+		Assert.Single(Vuforia.TrackerManager.Instance.GetStateManager().seen);
+	}
 }
