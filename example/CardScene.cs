@@ -84,8 +84,9 @@ public class CardScene
 
 		// Poker: the hat sits where a straight upward swipe sends a card from the camera.
 		GameObject hat = Make("Hat", 0, 2.25f, -4);
-		hat.AddComponent<SphereCollider>().isTrigger = true;
-		hat.GetComponent<SphereCollider>().radius = 0.4f;
+		SphereCollider hatCollider = hat.AddComponent<SphereCollider>();
+		hatCollider.isTrigger = true;
+		hatCollider.radius = 0.4f;
 		s.hat = hat.AddComponent<ScoreColider>();
 		s.hat.cardArtList = Art("card", 52);
 		GameObject art = Prefab("CardArt");
