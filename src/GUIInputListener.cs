@@ -478,7 +478,7 @@ public class GUIInputListener : MonoBehaviour {
 		
 		// Undo and the closing hint appear only when the hat is full or the whole deck has been
 		// thrown.
-		if(scoreColider.cardsInHat.Count >= 5||cardsInPlay.Count>=52)
+		if(scoreColider.cardsInHat.Count >= 5||cardIndexes.Count==0)
 		{
 			
 			

@@ -63,6 +63,13 @@ public class RuleTests : SceneTest
 		Assert.Equal(51, dealt.Distinct().Count());
 		Assert.All(dealt, i => Assert.InRange(i, 0, 51));
 		Assert.Empty(scene.hat.cardsInHat);
+		// The deck is used up: undo shows, clears the thrown cards, and throwing starts again.
+		Play("wait 1");
+		Assert.True(Drawn("undo"));
+		Tap(Undo);
+		Assert.Empty(Named("PlayingCard(Clone)"));
+		Drag("150 150", "450 450");
+		Assert.Single(Named("PlayingCard(Clone)"));
 	}
 
 	[Fact]
