@@ -205,8 +205,7 @@ public class CardScene
 				case "screen": Screen.width = int.Parse(w[1]); Screen.height = int.Parse(w[2]); return;
 				case "track": TrackerManager.Instance.GetStateManager().seen.Add(targets[w[1]]); return;
 				case "lose": TrackerManager.Instance.GetStateManager().seen.Remove(targets[w[1]]); return;
-				case "press": Pointer(w, true); return;
-				case "drag": Pointer(w, true); return;
+				case "press": case "drag": Pointer(w, true); return;
 				case "release": Pointer(w, false); return;
 				case "wait": for (int n = int.Parse(w[1]); n > 0; n--) Engine.RunFrame(); return;
 				case "show": Show(); return;

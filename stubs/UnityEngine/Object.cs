@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -15,13 +16,7 @@ namespace UnityEngine
 		/// <summary>A live copy of the object with its children and components.</summary>
 		public static Object Instantiate(Object original) { return Engine.Instantiate(original); }
 
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			foreach (GameObject go in Engine.Live())
-				foreach (Component c in go.components)
-					if (c is T found) return found;
-			return null;
-		}
+		public static T FindObjectOfType<T>() where T : Object { return Engine.Live<T>().FirstOrDefault(); }
 	}
 
 	public sealed class GameObject : Object
