@@ -109,13 +109,11 @@ public class BirthdayARUX : BaseARUX {
 				this.pinyataProxy.transform.position = new Vector3(this.pinyataProxy.transform.position.x, this.pinyataProxy.transform.position.y, this.pinyataProxy.transform.position.z + Random.Range(2f,4f) * randomval);
 				this.used = true;
 				this.pinyataLife --;
-				if (this.pinyataLife <= 0){
+				if (this.pinyataLife == 0){
 					GameObject objoo = (GameObject)GameObject.Instantiate(this.explodingPinyata);
 					objoo.transform.parent = this.pinyataDisplay.transform.parent;
-					// This moves the prefab asset, not the spawned copy; the copy is placed only
-					// through its parent.
-					this.explodingPinyata.transform.position = this.pinyataDisplay.transform.position;
-					this.explodingPinyata.transform.rotation = this.pinyataDisplay.transform.rotation;
+					objoo.transform.position = this.pinyataDisplay.transform.position;
+					objoo.transform.rotation = this.pinyataDisplay.transform.rotation;
 					this.pinyataDisplay.transform.localScale = new Vector3(0, 0, 0	);
 					this.breakablePinyata = objoo;
 					int loopQty =  50;

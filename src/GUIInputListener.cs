@@ -218,9 +218,9 @@ public class GUIInputListener : MonoBehaviour {
 				
 				birthdayUsed = true;
 				pinyataLife--;
-				// The break happens only on the hit that brings life to zero or below. Undo
+				// The break happens only on the hit that brings life to zero. Undo
 				// restores pinyataMaxLife.
-				if(pinyataLife <=0)
+				if(pinyataLife ==0)
 				{
                     GameObject bp = (GameObject)Instantiate(_explodingPinyata);
 					bp.transform.parent = pinyataDisplay.transform.parent;

@@ -105,10 +105,14 @@ public class JobTests : SceneTest
 			for (int i = 0; i < 6; i++) Tap(Pinyata);
 			Assert.Equal(0.05f, scene.pinyataDisplay.transform.localScale.x);
 			Assert.Empty(Named("ExplodingPinyata(Clone)"));
-			Tap(Pinyata);
-			Assert.Equal(0, scene.pinyataDisplay.transform.localScale.x);
-			Assert.Single(Named("ExplodingPinyata(Clone)"));
-			Assert.Equal(50, Engine.Live().Count(o => o.name.StartsWith("Candy-")));
+			// The eighth hit finds the piñata burst and adds nothing.
+			for (int hit = 7; hit <= 8; hit++)
+			{
+				Tap(Pinyata);
+				Assert.Equal(0, scene.pinyataDisplay.transform.localScale.x);
+				Assert.Single(Named("ExplodingPinyata(Clone)"));
+				Assert.Equal(50, Engine.Live().Count(o => o.name.StartsWith("Candy-")));
+			}
 			Tap(Undo);
 			Assert.Empty(Named("ExplodingPinyata(Clone)"));
 			Assert.DoesNotContain(Engine.Live(), o => o.name.StartsWith("Candy-"));

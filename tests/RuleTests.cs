@@ -73,6 +73,25 @@ public class RuleTests : SceneTest
 	}
 
 	[Fact]
+	public void BirthdayEnvironmentBurstsOnceWhereThePinyataHangs()
+	{
+		GUIInputListener l = scene.listener;
+		BirthdayARUX ux = new GameObject("Birthday").AddComponent<BirthdayARUX>();
+		ux.dropZones = l.pinyataZones;
+		ux.pinyataProxy = l.pinyataProxy;
+		ux.pinyataDisplay = l.pinyataDisplay;
+		ux.explodingPinyata = l.explodingPinyata;
+		ux.candies = l.candies;
+		l.pinyataZones = new ObjectInputer[0];
+		for (int i = 0; i < 7; i++) { Tap(Pinyata); ux.ShowEnvironment(); }
+		Assert.Equal(l.pinyataDisplay.transform.position, Named("ExplodingPinyata(Clone)").Single().transform.position);
+		Tap(Pinyata);
+		ux.ShowEnvironment();
+		Assert.Single(Named("ExplodingPinyata(Clone)"));
+		Assert.Equal(50, Engine.Live().Count(o => o.name.StartsWith("Candy-")));
+	}
+
+	[Fact]
 	public void HatKeepsACardOnceAndFiveAtMost()
 	{
 		Play("wait 1");
