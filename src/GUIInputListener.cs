@@ -406,6 +406,7 @@ public class GUIInputListener : MonoBehaviour {
 	{
 	   scoreColider.SetCardCount(0);
         DefineCardIndexes();
+        currentCardIndex = GetCardIndex();
         scoreColider.cardsInHat = new List<Texture>();
         
 	}

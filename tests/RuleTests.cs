@@ -56,20 +56,21 @@ public class RuleTests : SceneTest
 	public void DeckDealsEachCardOnceAndStopsWhenEmpty()
 	{
 		Play("track PokerTarget");
-		// Thrown sideways, past the hat, so that the hat never fills.
-		for (int i = 0; i < 52; i++) Drag("150 150", "450 450");
-		List<int> dealt = Named("PlayingCard(Clone)").Select(o => o.GetComponent<PlayingCard>().GetCardIndex()).ToList();
-		Assert.Equal(51, dealt.Count);
-		Assert.Equal(51, dealt.Distinct().Count());
-		Assert.All(dealt, i => Assert.InRange(i, 0, 51));
-		Assert.Empty(scene.hat.cardsInHat);
-		// The deck is used up: undo shows, clears the thrown cards, and throwing starts again.
-		Play("wait 1");
-		Assert.True(Drawn("undo"));
-		Tap(Undo);
-		Assert.Empty(Named("PlayingCard(Clone)"));
-		Drag("150 150", "450 450");
-		Assert.Single(Named("PlayingCard(Clone)"));
+		// The deck is used up: undo shows, clears the thrown cards, and the next round deals a fresh deck.
+		for (int round = 0; round < 2; round++)
+		{
+			// Thrown sideways, past the hat, so that the hat never fills.
+			for (int i = 0; i < 52; i++) Drag("150 150", "450 450");
+			List<int> dealt = Named("PlayingCard(Clone)").Select(o => o.GetComponent<PlayingCard>().GetCardIndex()).ToList();
+			Assert.Equal(51, dealt.Count);
+			Assert.Equal(51, dealt.Distinct().Count());
+			Assert.All(dealt, i => Assert.InRange(i, 0, 51));
+			Assert.Empty(scene.hat.cardsInHat);
+			Play("wait 1");
+			Assert.True(Drawn("undo"));
+			Tap(Undo);
+			Assert.Empty(Named("PlayingCard(Clone)"));
+		}
 	}
 
 	[Fact]
