@@ -74,8 +74,7 @@ public class Dradel : TapResponderObject {
 		int farvel = Random.Range(0, 4);
 		this.isSpinning = true;
 		print(farvel);
-		// Picks one of four faces by turning the model in 90-degree steps; the x and z passed here
-		// are quaternion components, not angles.
-		this.dradelObject.transform.rotation = Quaternion.Euler(this.dradelObject.transform.rotation.x, 90 * farvel, this.dradelObject.transform.rotation.z);
+		// Picks one of four faces by turning the model in 90-degree steps, keeping its x and z angles.
+		this.dradelObject.transform.rotation = Quaternion.Euler(this.dradelObject.transform.rotation.eulerAngles.x, 90 * farvel, this.dradelObject.transform.rotation.eulerAngles.z);
 	}
 }
