@@ -21,7 +21,7 @@ public class GUIInputListener : MonoBehaviour {
 	public ObjectInputer tinselandLightDropper;
 	public GameObject tinsel;
 	public GameObject lights;
-	private bool candleSlected;
+	private bool candleSelected;
 	public GameObject dropMarker;
 	public BaseARUX[] uxEnvironments;
 	public GameObject uxContainer;
@@ -49,7 +49,7 @@ public class GUIInputListener : MonoBehaviour {
 	private bool hatUsed;
 	private bool hatUsed2;
 	private float christmasHintOffset;
-	private float hanukkahHinkOffset;
+	private float hanukkahHintOffset;
 	private float birthdayHintOffset;
 	private float hatHintOffset;
 	public Texture undoTexture;
@@ -124,7 +124,7 @@ public class GUIInputListener : MonoBehaviour {
 	void Start () {
         DefineCardIndexes();
 		christmasHintOffset = hintOffsetStart;
-		hanukkahHinkOffset = hintOffsetStart;
+		hanukkahHintOffset = hintOffsetStart;
 		birthdayHintOffset = hintOffsetStart;
 		hatHintOffset = hintOffsetStart;
 		pinyataLife = pinyataMaxLife;
@@ -146,23 +146,23 @@ public class GUIInputListener : MonoBehaviour {
 		
 		int randIndex = Random.Range(0,cardIndexes.Count);
 		
-		int val = cardIndexes[randIndex];
+		int drawnCard = cardIndexes[randIndex];
 		
 		List<int> newIndexes = new List<int>();
 		
 		for(int i = 0; i<len; i++)
-			if(val!=cardIndexes[i])
+			if(drawnCard!=cardIndexes[i])
 			newIndexes.Add(cardIndexes[i]);
 		
 		cardIndexes = newIndexes;
 		
-		scoreColider.SetNextCard(val);
+		scoreColider.SetNextCard(drawnCard);
 			// This count is the number of cards drawn so far. After the first draw, 51 remain, so
 			// it reports 1.
 			scoreColider.SetCardCount(52-cardIndexes.Count);
 		
 		
-		return val;
+		return drawnCard;
 	}
 	private void HideDropMarker()
 	{
@@ -222,31 +222,31 @@ public class GUIInputListener : MonoBehaviour {
 				// restores pinyataMaxLife.
 				if(pinyataLife ==0)
 				{
-                    GameObject bp = (GameObject)Instantiate(_explodingPinyata);
-					bp.transform.parent = pinyataDisplay.transform.parent;
-					bp.transform.position = pinyataDisplay.transform.position;
-					bp.transform.rotation = pinyataDisplay.transform.rotation;
+                    GameObject burstPinyata = (GameObject)Instantiate(_explodingPinyata);
+					burstPinyata.transform.parent = pinyataDisplay.transform.parent;
+					burstPinyata.transform.position = pinyataDisplay.transform.position;
+					burstPinyata.transform.rotation = pinyataDisplay.transform.rotation;
 					// The intact pinyata is hidden by scaling it to zero, not destroyed. Undo
 					// scales it back to 0.05.
 					pinyataDisplay.transform.localScale = new Vector3(0f,0f,0f);
-					breakablePinyata = bp;
+					breakablePinyata = burstPinyata;
 					
-					int nCandys = 50;
-					for(int i=0; i<nCandys;i++)
+					int candyCount = 50;
+					for(int i=0; i<candyCount;i++)
 					{
 						// The integer Random.Range excludes its upper bound, so this picks 0 to 2.
 						// candies needs at least three entries.
-						int ind = Random.Range(0,3);
-						GameObject o = (GameObject)Instantiate(candies[ind]);
-						o.transform.parent = pinyataDisplay.transform.parent;
+						int candyIndex = Random.Range(0,3);
+						GameObject candy = (GameObject)Instantiate(candies[candyIndex]);
+						candy.transform.parent = pinyataDisplay.transform.parent;
 						// The candy is doubled in size and scattered within ±0.2 of the pinyata
 						// centre on each axis. Undo destroys every candy kept in addedCandy.
-						o.transform.localScale = new Vector3(o.transform.localScale.x*2,o.transform.localScale.y*2,o.transform.localScale.z*2);
-						o.transform.position = new Vector3(Random.Range(-0.2f,0.2f)+pinyataDisplay.transform.position.x,
+						candy.transform.localScale = new Vector3(candy.transform.localScale.x*2,candy.transform.localScale.y*2,candy.transform.localScale.z*2);
+						candy.transform.position = new Vector3(Random.Range(-0.2f,0.2f)+pinyataDisplay.transform.position.x,
 						                                   Random.Range(-0.2f,0.2f)+pinyataDisplay.transform.position.y,
 						                                   Random.Range(-0.2f,0.2f)+pinyataDisplay.transform.position.z);
 						
-						addedCandy.Add(o);
+						addedCandy.Add(candy);
 						
 					}
 					
@@ -277,32 +277,32 @@ public class GUIInputListener : MonoBehaviour {
 			if(Input.GetMouseButtonUp(0))
 			{
 				
-				float newPos = Input.mousePosition.y-cardSwipeStartPos.y;
-				float sideDir = Input.mousePosition.x - cardSwipeStartPos.x;
+				float swipeUp = Input.mousePosition.y-cardSwipeStartPos.y;
+				float swipeSide = Input.mousePosition.x - cardSwipeStartPos.x;
 				
 				// A start y of 0 means no press was recorded. The swipe must go upward by more
 				// than a third of the small screen dimension.
-				if(cardSwipeStartPos.y!=0 && newPos > HGUtilities.GetSmallDimension()/3 && cardIndexes.Count>0)
+				if(cardSwipeStartPos.y!=0 && swipeUp > HGUtilities.GetSmallDimension()/3 && cardIndexes.Count>0)
 				{
 					
 					// A swipe of half the small dimension gives mult 1. For example, with a small
 					// dimension of 900, a 450-pixel swipe pushes the card forward with 200, up
 					// with 75 and sideways with 60 times sideMult.
-					float mult = newPos/(HGUtilities.GetSmallDimension()/2);
-					float sideMult = sideDir/(HGUtilities.GetSmallDimension()/2);
+					float mult = swipeUp/(HGUtilities.GetSmallDimension()/2);
+					float sideMult = swipeSide/(HGUtilities.GetSmallDimension()/2);
 					
-					PlayingCard pl = (PlayingCard)Instantiate(playingCard);
-					pl.transform.position = new Vector3(arCamera.transform.position.x,arCamera.transform.position.y,arCamera.transform.position.z);
-					pl.transform.parent = pokerContainer.transform;
-					pl.SetFront(currentCardIndex);
+					PlayingCard thrownCard = (PlayingCard)Instantiate(playingCard);
+					thrownCard.transform.position = arCamera.transform.position;
+					thrownCard.transform.parent = pokerContainer.transform;
+					thrownCard.SetFront(currentCardIndex);
 					
-					Rigidbody card = pl.GetComponent<Rigidbody>();
-					card.AddForce(arCamera.transform.forward*(200*mult));
-					card.AddForce(arCamera.transform.up*(75*mult));
-					card.AddForce(arCamera.transform.right*(60*sideMult));
-					pl.transform.rotation = arCamera.transform.rotation;
+					Rigidbody cardBody = thrownCard.GetComponent<Rigidbody>();
+					cardBody.AddForce(arCamera.transform.forward*(200*mult));
+					cardBody.AddForce(arCamera.transform.up*(75*mult));
+					cardBody.AddForce(arCamera.transform.right*(60*sideMult));
+					thrownCard.transform.rotation = arCamera.transform.rotation;
 					
-					cardsInPlay.Add(pl);
+					cardsInPlay.Add(thrownCard);
 					
 					// The next card is drawn straight after the throw, so currentCardIndex always
 					// holds the face of the card to be thrown next.
@@ -526,7 +526,7 @@ public class GUIInputListener : MonoBehaviour {
 		if(!share.shareInProgress())
 		{
 			
-			string s = "";
+			string labelText = "";
 
 			// For example, with a small dimension of 700, buttonSize is 100 and the bottom bar is
 			// 700 - (10 + 600) = 90 pixels high.
@@ -535,83 +535,83 @@ public class GUIInputListener : MonoBehaviour {
 			GUI.contentColor = Color.white;
 			
 			
-			Rect shareAdState = new Rect(Screen.width- (buttonSize+10),
+			Rect shareFootprint = new Rect(Screen.width- (buttonSize+10),
 			                             Screen.height-(HGUtilities.GetSmallDimension()-(10+buttonSize*5)+10),
 			                             buttonSize,
 			                             HGUtilities.GetSmallDimension()-(10+(buttonSize*6)));
 			
 
 			
-			Rect undoAdState = new Rect(shareAdState.x,
-			                            shareAdState.y-((shareAdState.height)*1.1f),
-			                            shareAdState.width,
-			                            shareAdState.height);
+			Rect undoFootprint = new Rect(shareFootprint.x,
+			                            shareFootprint.y-((shareFootprint.height)*1.1f),
+			                            shareFootprint.width,
+			                            shareFootprint.height);
 
 	        // Only one target's GUI is drawn per pass. When several are tracked, the first in this
 	        // order wins.
 	        if(HGUtilities.IsTracked("christmasImageTarget"))
 			{
 				uxEnvironments[(int)UXEnvironmentType.Christmas].RenderGui(buttonSize,
-				                                                           shareAdState,
-				                                                           undoAdState);
+				                                                           shareFootprint,
+				                                                           undoFootprint);
 			}else if(HGUtilities.IsTracked("MenorahImageTarget"))
 			{
 				uxEnvironments[(int)UXEnvironmentType.Hanukkah].RenderGui(buttonSize,
-				                                                          shareAdState,
-				                                                          undoAdState);
+				                                                          shareFootprint,
+				                                                          undoFootprint);
 			}else if(HGUtilities.IsTracked("BirthdayImageTarget"))
 			{
-				GuiBirthday(buttonSize,shareAdState, undoAdState);
+				GuiBirthday(buttonSize,shareFootprint, undoFootprint);
 			}else if(HGUtilities.IsTracked("SeasonsGreetings"))
 			{
 				uxEnvironments[(int)UXEnvironmentType.SeasonGreetings].RenderGui(buttonSize,
-				                                                                 shareAdState,
-				                                                                 undoAdState);
+				                                                                 shareFootprint,
+				                                                                 undoFootprint);
 			}else if(HGUtilities.IsTracked("PokerTarget"))
 			{
-				GuiPoker(buttonSize,shareAdState, undoAdState);
+				GuiPoker(buttonSize,shareFootprint, undoFootprint);
 			} else {
 				GUI.DrawTexture(GetHintTextureFootprint(buttonSize,
 				                                        0), 
 				                instructionHints[(int)AROptions.Hint]);
 			}
 			
-			GUIStyle myStyle = new GUIStyle();
-			myStyle.fontSize = 20;
-			myStyle.alignment = TextAnchor.MiddleLeft;
+			GUIStyle labelStyle = new GUIStyle();
+			labelStyle.fontSize = 20;
+			labelStyle.alignment = TextAnchor.MiddleLeft;
 			
-			int directioBackSize = HGUtilities.GetSmallDimension()-(10+buttonSize*6);
+			int directionsBackSize = HGUtilities.GetSmallDimension()-(10+buttonSize*6);
 			
 			GUI.DrawTexture(new Rect(0,
-			                        Screen.height-(HGUtilities.GetSmallDimension()-(10+buttonSize*6)),
+			                        Screen.height-directionsBackSize,
 			                        Screen.width,
-			                        directioBackSize), directionsBackground);
+			                        directionsBackSize), directionsBackground);
 		 
 		 
 		 
-			if(GUI.Button(new Rect(Screen.width- (HGUtilities.GetSmallDimension()-(10+buttonSize*6))+(directioBackSize*0.1f),
-	                             Screen.height-(HGUtilities.GetSmallDimension()-(10+buttonSize*6))+(directioBackSize*0.1f),
-	                             (directioBackSize*0.8f),
-	                             (directioBackSize*0.8f)), logoTexture, new GUIStyle())){
+			if(GUI.Button(new Rect(Screen.width- directionsBackSize+(directionsBackSize*0.1f),
+	                             Screen.height-directionsBackSize+(directionsBackSize*0.1f),
+	                             (directionsBackSize*0.8f),
+	                             (directionsBackSize*0.8f)), logoTexture, new GUIStyle())){
 				
 				OpenProductPage();
 	
 		
 			}
 			if(GUI.Button(new Rect(10,
-			                             Screen.height-((HGUtilities.GetSmallDimension()-(10+buttonSize*6)))+(directioBackSize*0.1f),
-	                             (directioBackSize*0.8f),
-	                             (directioBackSize*0.8f)), helpTexture, new GUIStyle())){
+			                             Screen.height-directionsBackSize+(directionsBackSize*0.1f),
+	                             (directionsBackSize*0.8f),
+	                             (directionsBackSize*0.8f)), helpTexture, new GUIStyle())){
 				
 				OpenHelpPage();
 	
 		
 			}
 			GUI.contentColor = Color.black;
-			GUI.Label(new Rect((directioBackSize*0.1f),
-			                        Screen.height-(HGUtilities.GetSmallDimension()-(10+buttonSize*6))+(directioBackSize*0.1f),
-			                        (directioBackSize*3.09f),
-	                             (directioBackSize*0.9f)), s, myStyle);
+			GUI.Label(new Rect((directionsBackSize*0.1f),
+			                        Screen.height-directionsBackSize+(directionsBackSize*0.1f),
+			                        (directionsBackSize*3.09f),
+	                             (directionsBackSize*0.9f)), labelText, labelStyle);
 
 	}
 	}

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class HanuhhahARUX : BaseARUX {
 	
-	private bool candleSlected;
+	private bool candleSelected;
 	// Use this for initialization
 	void Start () {
 		activeObjects = new List<GameObject>();
@@ -71,7 +71,7 @@ public class HanuhhahARUX : BaseARUX {
 		                             buttonSize, 
 		                             buttonSize), o))
 		{
-			candleSlected = true;
+			candleSelected = true;
 		}
 		
 		if(GUI.Button(shareFootprint, shareTexture)){
@@ -94,7 +94,7 @@ public class HanuhhahARUX : BaseARUX {
 		}
 		
 		float r = buttonSize*3;
-		if(candleSlected)
+		if(candleSelected)
 		{
 			Texture f = textures[(int)UXComponents.Candle1];
 			
@@ -111,7 +111,7 @@ public class HanuhhahARUX : BaseARUX {
 	{
 		
 		int zoneIndex = -1;
-		if(candleSlected)
+		if(candleSelected)
 		{
 			
 			GameObject c = droppables[(int)UXComponents.Candle1];
@@ -154,7 +154,7 @@ public class HanuhhahARUX : BaseARUX {
 				}
 				
 				HideDropMarker();
-				candleSlected = false;
+				candleSelected = false;
 			}
 		}
 	}
