@@ -32,7 +32,7 @@ public class HanuhhahARUX : BaseARUX {
 	/// </summary>
 	public override void RenderGui(int buttonSize, Rect shareFootprint, Rect undoFootprint)
 	{
-		Texture o = textures[(int)UXComponents.Candle1];
+		Texture candleTexture = textures[(int)UXComponents.Candle1];
 	
 		
 		if(hintOffset == hintOffsetStart){
@@ -69,7 +69,7 @@ public class HanuhhahARUX : BaseARUX {
 		if(GUI.RepeatButton(new Rect(Screen.width- (buttonSize+10), 
 		                             10+buttonSize*0, 
 		                             buttonSize, 
-		                             buttonSize), o))
+		                             buttonSize), candleTexture))
 		{
 			candleSelected = true;
 		}
@@ -93,17 +93,15 @@ public class HanuhhahARUX : BaseARUX {
 		
 		}
 		
-		float r = buttonSize*3;
+		float previewSize = buttonSize*3;
 		if(candleSelected)
 		{
-			Texture f = textures[(int)UXComponents.Candle1];
-			
 			// GUI y runs downward from the top, so mouse y is flipped. The candle is drawn centred
 			// horizontally, with its lower quarter below the pointer.
-			GUI.DrawTexture(new Rect(Input.mousePosition.x-r/2,
-			                         Input.mousePosition.y*-1+(Screen.height)-r*0.75f,
-			                         r,
-			                         r), f);
+			GUI.DrawTexture(new Rect(Input.mousePosition.x-previewSize/2,
+			                         Input.mousePosition.y*-1+(Screen.height)-previewSize*0.75f,
+			                         previewSize,
+			                         previewSize), candleTexture);
 		}
 	}
 	
@@ -114,7 +112,7 @@ public class HanuhhahARUX : BaseARUX {
 		if(candleSelected)
 		{
 			
-			GameObject c = droppables[(int)UXComponents.Candle1];
+			GameObject candlePrefab = droppables[(int)UXComponents.Candle1];
 			
 			
 			
@@ -139,14 +137,14 @@ public class HanuhhahARUX : BaseARUX {
 				if(zoneIndex>-1)
 				{
 					
-					GameObject o = (GameObject)Instantiate(c);
-					 o.transform.position = dropZones[zoneIndex].transform.position;
+					GameObject candle = (GameObject)Instantiate(candlePrefab);
+					candle.transform.position = dropZones[zoneIndex].transform.position;
 
 					// Marking the zone taken hides it through ObjectInputer and keeps later drops
 					// from choosing it again.
 					dropZones[zoneIndex].isTaken = true;
-					o.transform.parent = uxContainer.transform;
-					activeObjects.Add(o);
+					candle.transform.parent = uxContainer.transform;
+					activeObjects.Add(candle);
 					activeDropZones.Add(dropZones[zoneIndex]);
 					used = true;
 					
