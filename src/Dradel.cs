@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class Dradel : TapResponderObject {
 	private float spinSpeed;
-	private float currentRotaion;
+	private float currentRotation;
 	private bool  isSpinning;
 	private float currentAxis;
 	private float currentTilt;
@@ -14,7 +14,7 @@ public class Dradel : TapResponderObject {
 	private Vector3 startPos;
 	private bool startPosSet;
 	private float xPos;
-	private float yPos;
+	private float zPos;
 	// Use this for initialization
 	void Start () {
 	}
@@ -22,24 +22,24 @@ public class Dradel : TapResponderObject {
 	// Update is called once per frame
 	void Update () {
 		if (this.isSpinning){
-			this.transform.rotation = Quaternion.Euler(this.currentTilt, this.currentRotaion, 0);
+			this.transform.rotation = Quaternion.Euler(this.currentTilt, this.currentRotation, 0);
 			float lerpAmount = 20.0f;
 			// Moves a twentieth of the remaining distance to the target each frame, so the drift
 			// eases in rather than jumping.
-			this.transform.position = new Vector3(this.transform.position.x + (this.xPos - this.transform.position.x)/lerpAmount, this.transform.position.y, this.transform.position.z + (this.yPos - this.transform.position.z)/lerpAmount);
+			this.transform.position = new Vector3(this.transform.position.x + (this.xPos - this.transform.position.x)/lerpAmount, this.transform.position.y, this.transform.position.z + (this.zPos - this.transform.position.z)/lerpAmount);
 
 			int currentSpin= (int)this.spinSpeed;
 
 			if (Random.Range(0, 99)> 50){
 				// With a spin of 80 this gives a value from -40 to 39, which divided by 500 is a
 				// target offset within about 0.08 units.
-				int someRandomNumberBetweenMinus500to500 = Random.Range(0, currentSpin) - (currentSpin/2);
-				this.xPos = this.startPos.x+someRandomNumberBetweenMinus500to500/500.0f;
+				int drift = Random.Range(0, currentSpin) - (currentSpin/2);
+				this.xPos = this.startPos.x+drift/500.0f;
 			}
 
 			if (Random.Range(0, 99)> 50){
-				int someRandomNumberBetweenMinus500to500 = Random.Range(0, currentSpin) - (currentSpin/2);
-				this.yPos = this.startPos.z+someRandomNumberBetweenMinus500to500/500.0f;
+				int drift = Random.Range(0, currentSpin) - (currentSpin/2);
+				this.zPos = this.startPos.z+drift/500.0f;
 			}
 		}
 		// Speed falls 0.5 per frame, so a start of 70 to 84 lasts roughly 140 to 168 frames.
@@ -58,7 +58,7 @@ public class Dradel : TapResponderObject {
 			this.spinSpeed = 0;
 			this.isSpinning = false;
 		}
-		this.currentRotaion += this.spinSpeed;
+		this.currentRotation += this.spinSpeed;
 	}
 	public override void Respond(){
 		base.Respond();
@@ -71,10 +71,10 @@ public class Dradel : TapResponderObject {
 		this.transform.rotation = Quaternion.Euler(0, 0, 0);
 		this.spinSpeed = Random.Range(70, 85);
 		this.currentTilt = 0;
-		int farvel = Random.Range(0, 4);
+		int face = Random.Range(0, 4);
 		this.isSpinning = true;
-		print(farvel);
+		print(face);
 		// Picks one of four faces by turning the model in 90-degree steps, keeping its x and z angles.
-		this.dradelObject.transform.rotation = Quaternion.Euler(this.dradelObject.transform.rotation.eulerAngles.x, 90 * farvel, this.dradelObject.transform.rotation.eulerAngles.z);
+		this.dradelObject.transform.rotation = Quaternion.Euler(this.dradelObject.transform.rotation.eulerAngles.x, 90 * face, this.dradelObject.transform.rotation.eulerAngles.z);
 	}
 }
