@@ -19,9 +19,9 @@ public class ScoreColider : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Despite the name, returns true when the card is not yet in the hand.
+	/// Returns true when the card is not yet in the hand.
 	/// </summary>
-	private bool HasCard(Texture card){
+	private bool IsNewCard(Texture card){
 		bool notFound = true;
 		for (int i = 0; i < this.cardsInHat.Count; i++){
 			if (cardsInHat[i] == card){
@@ -35,7 +35,7 @@ public class ScoreColider : MonoBehaviour {
 		PlayingCard pc = col.gameObject.GetComponent<PlayingCard> ();
 		if (pc != null) {
 			// Only new cards are added, and the hand stops at five.
-			if (this.HasCard (this.cardArtList [pc.GetCardIndex ()])) {
+			if (this.IsNewCard (this.cardArtList [pc.GetCardIndex ()])) {
 				if (this.cardsInHat.Count < 5) {
 					this.cardsInHat.Add (this.cardArtList [pc.GetCardIndex ()]);
 				}
