@@ -17,11 +17,11 @@ public class RopSegmentMimic : MonoBehaviour {
 	void Update () {
 		if (this.segment!=null){
 			float differenceX = this.segment.transform.position.x - this.realCenter.transform.position.x;
-			float differenY = this.segment.transform.position.y - this.realCenter.transform.position.y;
-			float differectZ = this.segment.transform.position.z - this.realCenter.transform.position.z;
+			float differenceY = this.segment.transform.position.y - this.realCenter.transform.position.y;
+			float differenceZ = this.segment.transform.position.z - this.realCenter.transform.position.z;
 
 			// A segment 2 units right of realCenter ends up 0.2 units right of fakeCenter.
-			this.transform.position = new Vector3(this.fakeCenter.transform.position.x + differenceX*this.scale, this.fakeCenter.transform.position.y + differenY*this.scale, this.fakeCenter.transform.position.z + differectZ*this.scale);
+			this.transform.position = new Vector3(this.fakeCenter.transform.position.x + differenceX*this.scale, this.fakeCenter.transform.position.y + differenceY*this.scale, this.fakeCenter.transform.position.z + differenceZ*this.scale);
 			this.transform.rotation = this.segment.transform.rotation;
 		}
 	}
