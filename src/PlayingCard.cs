@@ -21,7 +21,7 @@ public class PlayingCard : MonoBehaviour {
 		if (this.cardArt != null){
 			// The art is parented to this card's parent rather than the card, so it is moved here
 			// to follow.
-			this.cardArt.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
+			this.cardArt.transform.position = this.transform.position;
 			this.cardArt.transform.rotation = this.transform.rotation;
 		}
 	}
