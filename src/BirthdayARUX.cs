@@ -105,29 +105,29 @@ public class BirthdayARUX : BaseARUX {
 				
 				// Nudges the proxy 2 to 4 units forward or back at random so each hit visibly
 				// swings it.
-				float randomval = Random.Range(0f,10f) > 5f ? 1 : -1;
-				this.pinyataProxy.transform.position = new Vector3(this.pinyataProxy.transform.position.x, this.pinyataProxy.transform.position.y, this.pinyataProxy.transform.position.z + Random.Range(2f,4f) * randomval);
+				float dir = Random.Range(0f,10f) > 5f ? 1 : -1;
+				this.pinyataProxy.transform.position = new Vector3(this.pinyataProxy.transform.position.x, this.pinyataProxy.transform.position.y, this.pinyataProxy.transform.position.z + Random.Range(2f,4f) * dir);
 				this.used = true;
 				this.pinyataLife --;
 				if (this.pinyataLife == 0){
-					GameObject objoo = (GameObject)GameObject.Instantiate(this.explodingPinyata);
-					objoo.transform.parent = this.pinyataDisplay.transform.parent;
-					objoo.transform.position = this.pinyataDisplay.transform.position;
-					objoo.transform.rotation = this.pinyataDisplay.transform.rotation;
+					GameObject burstPinyata = (GameObject)GameObject.Instantiate(this.explodingPinyata);
+					burstPinyata.transform.parent = this.pinyataDisplay.transform.parent;
+					burstPinyata.transform.position = this.pinyataDisplay.transform.position;
+					burstPinyata.transform.rotation = this.pinyataDisplay.transform.rotation;
 					this.pinyataDisplay.transform.localScale = new Vector3(0, 0, 0	);
-					this.breakablePinyata = objoo;
-					int loopQty =  50;
-					for (int i = 0; i < loopQty; i ++){
+					this.breakablePinyata = burstPinyata;
+					int candyCount =  50;
+					for (int i = 0; i < candyCount; i ++){
 						// Random.Range with ints excludes the upper bound, so only the first three
 						// candy entries are used.
 						int randomCandy = Random.Range(0,3);
-						GameObject ca = (GameObject)GameObject.Instantiate(this.candies[randomCandy]);
-						ca.transform.parent = this.pinyataDisplay.transform.parent;
+						GameObject candy = (GameObject)GameObject.Instantiate(this.candies[randomCandy]);
+						candy.transform.parent = this.pinyataDisplay.transform.parent;
 						// Candy is doubled in size and scattered within 0.2 units of the piñata on
 						// each axis.
-						ca.transform.localScale = new Vector3(ca.transform.localScale.x * 2, ca.transform.localScale.y * 2,ca.transform.localScale.z * 2);
-						ca.transform.position = new Vector3(Random.Range(-0.2f, 0.2f) + pinyataDisplay.transform.position.x, Random.Range(-0.2f, 0.2f) + pinyataDisplay.transform.position.y, Random.Range(-0.2f, 0.2f)+ pinyataDisplay.transform.position.z);
-						this.addedCandy.Add(ca);
+						candy.transform.localScale = new Vector3(candy.transform.localScale.x * 2, candy.transform.localScale.y * 2,candy.transform.localScale.z * 2);
+						candy.transform.position = new Vector3(Random.Range(-0.2f, 0.2f) + pinyataDisplay.transform.position.x, Random.Range(-0.2f, 0.2f) + pinyataDisplay.transform.position.y, Random.Range(-0.2f, 0.2f)+ pinyataDisplay.transform.position.z);
+						this.addedCandy.Add(candy);
 					}
 				}
 			}
