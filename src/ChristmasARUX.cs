@@ -133,34 +133,34 @@ public class ChristmasARUX : BaseARUX
 
 		float fadeCountStart = 90.0f;
 		float fadeCountEnd = 500.0f;
-		float finalPositionMod = 12 * (Time.deltaTime * 25);
+		float fadeStep = 12 * (Time.deltaTime * 25);
 
 		if (this.fadeCount > fadeCountStart && this.fadeCount < fadeCountEnd && this.instructionFade > 0){
-			this.instructionFade -= finalPositionMod;
+			this.instructionFade -= fadeStep;
 
 			if (this.instructionFade < 0){
 				this.instructionFade = 0;
 			}
 		}
 		else if (this.fadeCount > fadeCountEnd){
-			this.instructionFade += finalPositionMod;
+			this.instructionFade += fadeStep;
 		}
 
-		float qty = buttonSize * 3;
+		float previewSize = buttonSize * 3;
 		if (this.ornamentValue > -1){
 			// GUI y runs downward while mouse y runs upward, hence the flip; the preview sits a
 			// quarter size below the pointer.
-			GUI.DrawTexture(new Rect(Input.mousePosition.x-qty/2.0f, Input.mousePosition.y*-1 + Screen.height - qty* 0.75f, qty, qty), this.textures[this.ornamentValue]);
+			GUI.DrawTexture(new Rect(Input.mousePosition.x-previewSize/2.0f, Input.mousePosition.y*-1 + Screen.height - previewSize* 0.75f, previewSize, previewSize), this.textures[this.ornamentValue]);
 		}
 		else if (this.ornamentValue < -1){
-			Texture texturer = null;
+			Texture dragTexture = null;
 			if (this.ornamentValue == -2){
-				texturer = this.tinselTexture;
+				dragTexture = this.tinselTexture;
 			}
 			if (this.ornamentValue == -3){
-				texturer = this.lightTexture;
+				dragTexture = this.lightTexture;
 			}
-			GUI.DrawTexture(new Rect(Input.mousePosition.x-qty/2.0f, Input.mousePosition.y*-1 + Screen.height - qty* 0.75f, qty, qty), texturer);
+			GUI.DrawTexture(new Rect(Input.mousePosition.x-previewSize/2.0f, Input.mousePosition.y*-1 + Screen.height - previewSize* 0.75f, previewSize, previewSize), dragTexture);
 		}
 	}
 
@@ -213,8 +213,8 @@ public class ChristmasARUX : BaseARUX
 				// Jumping fadeCount past 500 starts the instruction fade back in.
 				this.fadeCount = 2000;
 				this.used = true;
-				GameObject objoo = (GameObject)GameObject.Instantiate(this.fairyDust);
-				objoo.transform.position = holder.transform.position;
+				GameObject dust = (GameObject)GameObject.Instantiate(this.fairyDust);
+				dust.transform.position = holder.transform.position;
 			}
 			else if (this.tinselandLightDropper.isDropZone() && !this.tinselandLightDropper.isTaken) {
 				switch (this.ornamentValue){
