@@ -26,10 +26,10 @@ protected override string GetShareMessage(string _submessage){
 	return _submessage+"\nto learn more go to https://store.example/shop";
 }
 
-void AddAccessory(int tdz, Vector3 _hp){
+void AddAccessory(int _zoneIndex, Vector3 _hitPoint){
 	GameObject addItem = (GameObject) Instantiate(droppables[droppableValue]);
-	addItem.transform.position = _hp;
-	addItem.transform.LookAt(dropZones[tdz].transform);
+	addItem.transform.position = _hitPoint;
+	addItem.transform.LookAt(dropZones[_zoneIndex].transform);
 	
 	addItem.transform.parent = uxContainer.transform;
 	addItem.transform.localScale = new Vector3(1,1,1);
@@ -57,21 +57,21 @@ public override void ShowEnvironment(){
 	proxyShown = false;
 	
 	int selectedDropZone = -1;
-	Vector3 getPosition = new Vector3(0,0,0);
+	Vector3 hitPoint = new Vector3(0,0,0);
 	// loop received drops
-	for (int ttdz=0;ttdz<dropZones.Length;ttdz++){
-		dropZones[ttdz].EnableSelection();
+	for (int i=0;i<dropZones.Length;i++){
+		dropZones[i].EnableSelection();
 		
-		if (dropZones[ttdz].isDropZone()){
-			print("dropped "+ttdz);
+		if (dropZones[i].isDropZone()){
+			print("dropped "+i);
 			
 			proxyShown = true;
 			
-			selectedDropZone = ttdz;
-			getPosition = dropZones[ttdz].GetHitProperties();
+			selectedDropZone = i;
+			hitPoint = dropZones[i].GetHitProperties();
 			// Pushing the index past the end stops the loop, so the first zone reporting a drop
 			// wins.
-			ttdz = dropZones.Length+1;
+			i = dropZones.Length+1;
 		}
 	}
 	
@@ -81,7 +81,7 @@ public override void ShowEnvironment(){
 	// clears the selection.
 	if(Input.GetMouseButtonUp(0)){
 		if(selectedDropZone > -1 && droppableValue > -1){
-			AddAccessory(selectedDropZone,getPosition);
+			AddAccessory(selectedDropZone,hitPoint);
 		}
 		
 		droppableValue = -1;
@@ -90,7 +90,7 @@ public override void ShowEnvironment(){
 	dropMarker.transform.localScale = new Vector3(0,0,0);
 	if(accessorySelected == true && selectedDropZone>-1 && droppableValue > -1){
 		dropMarker.transform.localScale = new Vector3(1,1,1);
-		dropMarker.transform.position = getPosition;
+		dropMarker.transform.position = hitPoint;
 		dropMarker.transform.LookAt(dropZones[selectedDropZone].transform);
 	}
 }
@@ -140,15 +140,15 @@ public override void RenderGui(int buttonSize, Rect shareFootprint, Rect undoFoo
 		// so p = 7 is row 1 on the right.
 		float colx = (p<6)?10:Screen.width-(buttonSize+10);
 		int limit = (p<6)?0:6;
-		Rect gf = new Rect(colx,10+(buttonSize*(p-limit)),buttonSize,buttonSize);
+		Rect buttonRect = new Rect(colx,10+(buttonSize*(p-limit)),buttonSize,buttonSize);
 		
 		
 		
-		GUI.DrawTexture(gf,buttonBackground);
+		GUI.DrawTexture(buttonRect,buttonBackground);
 		
 		// RepeatButton is true every frame it is held, which keeps the selection set while the
 		// finger drags.
-		if(GUI.RepeatButton(gf,textures[p],new GUIStyle())){
+		if(GUI.RepeatButton(buttonRect,textures[p],new GUIStyle())){
 			droppableValue = p;
 		}
 	}
@@ -169,22 +169,22 @@ public override void RenderGui(int buttonSize, Rect shareFootprint, Rect undoFoo
 	
 	float fadeFirst = 90;
 	float fadeLimit = 500;
-	float alph = 12*(Time.deltaTime*25);
+	float fadeStep = 12*(Time.deltaTime*25);
 	
 	if(fadeCount > fadeFirst && fadeCount < fadeLimit && instructionFade > 0){
-		instructionFade -= alph;
+		instructionFade -= fadeStep;
 		if(instructionFade < 0){
 			instructionFade = 0;
 		}
 	}else if(fadeCount > fadeLimit){
-		instructionFade += alph;
+		instructionFade += fadeStep;
 	}
 	
-	float sizer = buttonSize*3;
+	float previewSize = buttonSize*3;
 	if(droppableValue > -1 && proxyShown == false){
 	// Mouse y counts from the bottom and GUI y from the top, so it is flipped. The icon is centred
 	// horizontally, with three quarters of it above the pointer.
-	GUI.DrawTexture(new Rect(Input.mousePosition.x-(sizer/2),((Input.mousePosition.y*-1)+Screen.height)-(sizer*0.75f),sizer,sizer), textures[droppableValue]);
+	GUI.DrawTexture(new Rect(Input.mousePosition.x-(previewSize/2),((Input.mousePosition.y*-1)+Screen.height)-(previewSize*0.75f),previewSize,previewSize), textures[droppableValue]);
 	}
 }
 }
