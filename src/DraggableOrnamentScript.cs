@@ -14,19 +14,19 @@ public class DraggableOrnamentScript : MonoBehaviour {
         // constant depth.
         plane.SetNormalAndPosition(Camera.main.transform.forward,transform.position);
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		float D;
-		plane.Raycast(ray,out D);
+		float distance;
+		plane.Raycast(ray,out distance);
         // The offset is stored but Update places the object exactly under the pointer.
-        v3Offset = transform.position - ray.GetPoint(D);
+        v3Offset = transform.position - ray.GetPoint(distance);
     }
 
     // Update is called once per frame
     void Update()
     {
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		float D;
-		plane.Raycast(ray, out D);
-        Vector3 v3Pos =  ray.GetPoint(D);
+		float distance;
+		plane.Raycast(ray, out distance);
+        Vector3 v3Pos =  ray.GetPoint(distance);
 		transform.position=v3Pos;
     }
 }

@@ -17,14 +17,14 @@ public class HGUtilities : MonoBehaviour {
 	/// <summary>
 	/// Compares by GameObject name, so the target object must be named exactly as passed in.
 	/// </summary>
-	public static bool IsTracked(string n){
+	public static bool IsTracked(string targetName){
 		Vuforia.StateManager sm = Vuforia.TrackerManager.Instance.GetStateManager();
 		System.Collections.Generic.IEnumerable<Vuforia.TrackableBehaviour> tbs = sm.GetActiveTrackableBehaviours();
 		bool found = false;
 		foreach (Vuforia.TrackableBehaviour tb in tbs)
 		{
 			
-			if (tb.name == n){
+			if (tb.name == targetName){
 				found = true;
 			}
 		}
